@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback run by PanelConfigOk's OK button.
+/// </summary>
+public delegate void ButtonOK();
