@@ -122,7 +122,8 @@ public static class Scenes
 
     public static void GamePlay()
     {
-        // The runners start 4 behind the camera's x, so the camera with its offset of 4 starts where it stands.
+        // The runners start 5 behind the camera's x (new ones within 1 of the first), so the camera with its
+        // offset of 4 starts no further on than it stands and the score starts at 0.
         GameObject cam = Camera(new Vector3(0, 2, -15));
         CameraGamePlay cameraGamePlay = cam.AddComponent<CameraGamePlay>();
         cameraGamePlay.offset = new Vector3(4, 2, 0);
@@ -140,7 +141,7 @@ public static class Scenes
         playerControl.posTopCamera = Obj("PosTopCamera", cam, new Vector3(0, 8, 15)).transform;
         for (int i = 0; i < 13; i++)
         {
-            GameObject runner = Obj("Player" + i, pos: new Vector3(-4, 3, 0), active: false);
+            GameObject runner = Obj("Player" + i, pos: new Vector3(-5, 3, 0), active: false);
             runner.tag = "Player";
             PlayerObject player = runner.AddComponent<PlayerObject>();
             player.lstPlayerModel = Models(runner, 13, true);
@@ -223,6 +224,7 @@ public static class Scenes
         ui.panelGameMain.txtApple = Label("Apple", ui.panelGameMain.gameObject);
         ui.panelGameMain.txtBread = Label("Bread", ui.panelGameMain.gameObject);
         ui.panelGameMain.txtHighScore = Label("Score", ui.panelGameMain.gameObject);
+        ui.panelGameMain.txtHighScore.text = "Score: 0";
         ui.panelGameOver = Obj("PanelGameOver", active: false).AddComponent<PanelGameOver>();
         ui.panelGameOver.myAnimator = Anim(ui.panelGameOver.gameObject, "EndEventAnim");
         ui.panelGameOver.txtScore = Label("GameOverScore", ui.panelGameOver.gameObject);
@@ -231,6 +233,8 @@ public static class Scenes
         ui.panelPauseGame.myAnimator = Anim(ui.panelPauseGame.gameObject, "EndEventAnim");
         ui.panelPauseGame.sliderMusic = Obj("PauseMusic", ui.panelPauseGame.gameObject).AddComponent<Slider>();
         ui.panelPauseGame.sliderSound = Obj("PauseSound", ui.panelPauseGame.gameObject).AddComponent<Slider>();
+        // Full, as PanelPause sets them after saving.
+        ui.panelPauseGame.sliderMusic.value = ui.panelPauseGame.sliderSound.value = 1;
         PanelVictory victory = Obj("PanelVictory", active: false).AddComponent<PanelVictory>();
         victory.myAnimator = Anim(victory.gameObject, "EndEventAnim");
     }

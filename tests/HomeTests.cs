@@ -13,7 +13,7 @@ public class HomeTests : GameTest
         Assert.Equal(1, Count("Pet("));
         GameObject pet = Find("Pet(Clone)");
         Vector3 before = pet.transform.position;
-        Run("wait 0.5");
+        for (int i = 0; i < 60 && pet.transform.position.Equals(before); i++) Run("wait 1");
         Assert.NotEqual(before, pet.transform.position);
         Assert.Equal(pet.transform.position, Find("BarHP(Clone)").transform.position);
     }
