@@ -90,8 +90,7 @@ namespace UnityEngine
             t.gameObject.keep = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
     }
 
     public class GameObject : Object

@@ -53,10 +53,12 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
+        // The components of that type on active objects.
+        internal static List<T> Active<T>() => Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
+
         static void Each(Func<MonoBehaviour, bool> when, Action<MonoBehaviour> act)
         {
-            var live = Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-            foreach (var b in live)
+            foreach (var b in Active<MonoBehaviour>())
                 if (b.enabled && b.gameObject.activeInHierarchy && when(b)) act(b);
         }
 

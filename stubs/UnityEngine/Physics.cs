@@ -32,14 +32,12 @@ namespace UnityEngine
     {
         static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-        static List<T> Active<T>() => Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
-
         internal static void Step()
         {
             float dt = Time.deltaTime;
-            var colliders = Active<Collider>();
+            var colliders = Engine.Active<Collider>();
             var now = new HashSet<(Collider, Collider)>();
-            foreach (var body in Active<Rigidbody>())
+            foreach (var body in Engine.Active<Rigidbody>())
             {
                 if (!body.gameObject.activeInHierarchy) continue;
                 if (body.useGravity) body.velocity.y -= 9.81f * dt;
@@ -90,7 +88,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             float best = maxDistance;
-            foreach (var c in Active<Collider>().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0))
+            foreach (var c in Engine.Active<Collider>().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0))
             {
                 Vector3 center = c.transform.position, half = c.size / 2;
                 float near = 0, far = best;
@@ -117,8 +115,7 @@ namespace UnityEngine
     // Perspective, vertical field of view 60, a 640 x 480 screen with (0, 0) at the bottom left.
     public class Camera : Behaviour
     {
-        public static Camera main => Engine.Objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
-            .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => Engine.Active<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
 
         public Ray ScreenPointToRay(Vector3 position)
         {
