@@ -20,10 +20,15 @@ public class FoodDragObject : MonoBehaviour, IPointerExitHandler
     }
 
     /// <summary>
-    /// One unit is taken from storage the moment the pointer leaves the slot, not on drop.
+    /// One unit is taken from storage the moment a pressed pointer leaves the slot, not on drop;
+    /// a hover, or a drag already under way, takes nothing.
     /// </summary>
     public void OnPointerExit(PointerEventData eventData)
     {
+        if (!Input.GetMouseButton(0) || Utils.CategoryFoodDrag != -1)
+        {
+            return;
+        }
         switch (IDFoodItem)
         {
             case 0:

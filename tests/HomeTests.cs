@@ -44,10 +44,13 @@ public class HomeTests : GameTest
     [Fact]
     public void AnEmptySlotGivesNothingAndFoodReleasedOffTheYardIsLost()
     {
-        Start(() => DataGame.setI("Keyinventorycollectitem2", 1));
+        Start(() => { DataGame.setI("Keyinventorycollectitem2", 1); DataGame.setI("Keyinventorycollectitem1", 1); });
         Assert.DoesNotContain("FX_FoodToGround", DropFood("FoodApple"));
         Assert.Equal("0", TextOf("FoodApple"));
-        Assert.DoesNotContain("FX_FoodToGround", DropFood("FoodCheese", 320, 470));
+        // Only a pressed pointer takes food, and one drag takes from one slot.
+        Run("move 320 240", "send FoodBread OnPointerExit", "down", "up");
+        Assert.DoesNotContain("FX_FoodToGround", Run("move 60 40", "down", "send FoodCheese OnPointerExit", "send FoodBread OnPointerExit", "move 320 470", "up"));
+        Assert.Equal("1", TextOf("FoodBread"));
         Assert.Equal(0, DataGame.getI("Keyinventorycollectitem2"));
         Assert.Equal(0, Count("Food("));
     }
