@@ -233,8 +233,6 @@ public static class Scenes
         ui.panelPauseGame.myAnimator = Anim(ui.panelPauseGame.gameObject, "EndEventAnim");
         ui.panelPauseGame.sliderMusic = Obj("PauseMusic", ui.panelPauseGame.gameObject).AddComponent<Slider>();
         ui.panelPauseGame.sliderSound = Obj("PauseSound", ui.panelPauseGame.gameObject).AddComponent<Slider>();
-        // Full, as PanelPause sets them after saving.
-        ui.panelPauseGame.sliderMusic.value = ui.panelPauseGame.sliderSound.value = 1;
         PanelVictory victory = Obj("PanelVictory", active: false).AddComponent<PanelVictory>();
         victory.myAnimator = Anim(victory.gameObject, "EndEventAnim");
     }

@@ -16,6 +16,7 @@ public class PanelPause : MonoBehaviour {
 		// the scene is left.
 		Time.timeScale = 0;
 		SoundControl.instance.PlaySoundFX (CATEGORYSOUND.FX_SoundLoadPanel);
+		LoadSoundMusic ();
 	}
 	public void Hide(){
 		myAnimator.SetBool (Constraints.STATE_ANIM, false);
@@ -45,7 +46,7 @@ public class PanelPause : MonoBehaviour {
 		SoundControl.instance.PlaySoundFX (CATEGORYSOUND.FX_ButtonClick);
 	}
 	/// <summary>
-	/// Saves the slider values, then LoadSoundMusic sets both sliders to 1.
+	/// Saves the slider values, then LoadSoundMusic shows the saved values on both sliders.
 	/// </summary>
 	public void SetSoundMusic(){
 		float dataSound = sliderSound.value;
@@ -56,7 +57,7 @@ public class PanelPause : MonoBehaviour {
 		LoadSoundMusic ();
 	}
 	private void LoadSoundMusic(){
-		sliderMusic.value = 1;
-		sliderSound.value = 1;
+		sliderMusic.value = DataGame.getF ("DATA_MUSIC");
+		sliderSound.value = DataGame.getF ("DATA_SOUND");
 	}
 }

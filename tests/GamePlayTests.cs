@@ -229,14 +229,16 @@ public class GamePlayTests : GameTest
     [Fact]
     public void PauseFreezesTheRunAndSavesTheVolumes()
     {
-        StartRun();
+        StartRun(() => DataGame.setF("DATA_SOUND", 0.6f));
         Run("wait 0.6");
         Assert.Contains("music paused", Run("send PanelGameMain ButtonPause"));
         Vector3 at = Runners()[0].transform.position;
         Run("wait 1");
         Assert.Equal(at, Runners()[0].transform.position);
         Run("set PauseMusic value 0.3", "send PanelPause SetSoundMusic");
-        Assert.Equal(new[] { 0.3f, 1f }, new[] { DataGame.getF("DATA_MUSIC"), DataGame.getF("DATA_SOUND") });
+        Assert.Equal(new[] { 0.3f, 0.6f }, new[] { DataGame.getF("DATA_MUSIC"), DataGame.getF("DATA_SOUND") });
+        Run("set PauseSound value 0.5", "send PanelPause SetSoundMusic");
+        Assert.Equal(new[] { 0.3f, 0.5f }, new[] { DataGame.getF("DATA_MUSIC"), DataGame.getF("DATA_SOUND") });
         Assert.Contains("music resumed 0.3", Run("send PanelPause ButtonResume", "wait 0.6"));
         Assert.False(Shown("PanelPause"));
         Assert.True(Runners()[0].transform.position.x > at.x);
