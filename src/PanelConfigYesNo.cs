@@ -8,8 +8,8 @@ public class PanelConfigYesNo : MonoBehaviour
 	private System.Action delegateButtonYes;
 	public void ShowPanelYesNo( System.Action actionButtonYes , string content )
 	{
-		mAnimator.SetBool(Constraints.STATE_ANIM,true);
 		gameObject.SetActive(true);
+		mAnimator.SetBool(Constraints.STATE_ANIM,true);
 		delegateButtonYes = actionButtonYes;
 		txtInfo.text =content;
 		SoundControl.instance.PlaySoundFX(CATEGORYSOUND.FX_SoundLoadPanel);
