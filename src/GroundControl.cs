@@ -37,7 +37,8 @@ public class GroundControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Lays tiles 0 and 1 at x 0 and 30 and leaves the index at 2; needs at least two tiles.
+    /// Lays tiles 0 and 1 at x 0 and 30 and leaves the index at the next tile, 0 again when there
+    /// are only two; needs at least two tiles.
     /// </summary>
     void RunningGround()
     {
@@ -45,7 +46,7 @@ public class GroundControl : MonoBehaviour
         {
             lstGround[i].ReloadShow(numberGroundCurrent);
             numberGroundCurrent++;
-            indexListGroundCurrent++;
+            indexListGroundCurrent = (indexListGroundCurrent + 1) % lstGround.Length;
         }
     }
 
