@@ -76,20 +76,24 @@ public class PlayerControl : MonoBehaviour {
 		StartCoroutine (watingJumpToGround ());
 	}
 	IEnumerator watingJumpToGround () {
-		// Runners act 0.1 s apart in list order, giving a staggered ripple along the line.
-		for (int i = 0; i < lstPlayerLink.Count; i++) {
-			lstPlayerLink[i].JumpToGround();
+		// Runners act 0.1 s apart in list order, giving a staggered ripple along the line; a copy,
+		// because Update sorts the list again every frame.
+		List<PlayerObject> lstPlayer = new List<PlayerObject> (lstPlayerLink);
+		for (int i = 0; i < lstPlayer.Count; i++) {
+			lstPlayer[i].JumpToGround();
 			yield return new WaitForSeconds (0.1f);
 		}
 	}
 	IEnumerator watingJump () {
 		// Waiting for frame end lets the camera sort in Update finish before runners are visited.
 		yield return new WaitForEndOfFrame ();
-		for (int i = 0; i < lstPlayerLink.Count; i++) {
+		// A copy of that order, because Update sorts the list again every frame.
+		List<PlayerObject> lstPlayer = new List<PlayerObject> (lstPlayerLink);
+		for (int i = 0; i < lstPlayer.Count; i++) {
 			yield return new WaitForSeconds (0.1f);
 			// Inactive slots are skipped but still take their 0.1 s of delay.
-			if (lstPlayerLink [i].gameObject.activeSelf) {
-				lstPlayerLink[i].Jump ();
+			if (lstPlayer [i].gameObject.activeSelf) {
+				lstPlayer[i].Jump ();
 			}
 		}
 	}
