@@ -76,8 +76,8 @@ public class PlayerControl : MonoBehaviour {
 		StartCoroutine (watingJumpToGround ());
 	}
 	IEnumerator watingJumpToGround () {
-		// Runners act 0.1 s apart in list order, giving a staggered ripple along the line; a copy,
-		// because Update sorts the list again every frame.
+		// Runners act 0.1 s apart in list order, giving a staggered ripple along the line.
+		// A copy of that order, because Update sorts the list again every frame.
 		List<PlayerObject> lstPlayer = new List<PlayerObject> (lstPlayerLink);
 		for (int i = 0; i < lstPlayer.Count; i++) {
 			lstPlayer[i].JumpToGround();
