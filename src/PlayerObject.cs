@@ -36,24 +36,24 @@ public class PlayerObject : MonoBehaviour {
 		}
 		myAnimator = lstPlayerModel [category].GetComponent<Animator> ();
 		numJump = 0;
-		statePlayer = 6;
+		statePlayer = (int)Constraints.STATE_PLAYER.JUMP_TO_GROUND;
 		myAnimator.SetInteger (Constraints.STATE_ANIM, 6);
 	}
 	private void Running(){
 		if (myAnimator != null) {
 			myAnimator.SetInteger (Constraints.STATE_ANIM, 2);
 		}
-		statePlayer = 2;
+		statePlayer = (int)Constraints.STATE_PLAYER.RUN;
 	}
 
 	void Update(){
 		// Falling behind the spawn-end marker counts as death.
-		if (transform.position.x < PlayerControl.instance.posEndCreate.position.x && statePlayer != 3) {
+		if (transform.position.x < PlayerControl.instance.posEndCreate.position.x && statePlayer != (int)Constraints.STATE_PLAYER.DIE) {
 			Die ();
 		}
 		// Above a height of 5 the runner is forced into the falling state.
-		if (transform.position.y > 5 && statePlayer != 3) {
-			statePlayer = 6;
+		if (transform.position.y > 5 && statePlayer != (int)Constraints.STATE_PLAYER.DIE) {
+			statePlayer = (int)Constraints.STATE_PLAYER.JUMP_TO_GROUND;
 			myAnimator.SetInteger (Constraints.STATE_ANIM, 7);
 		}
 
@@ -115,7 +115,7 @@ public class PlayerObject : MonoBehaviour {
 	}
 	public void Jump(){
 		// Dead or flying runners ignore taps.
-		if (statePlayer == 3 || PlayerControl.instance.isWings) {
+		if (statePlayer == (int)Constraints.STATE_PLAYER.DIE || PlayerControl.instance.isWings) {
 			return;
 		}
 		// numJump counts taps since last landing; only the first two act, giving a single and a
@@ -148,7 +148,7 @@ public class PlayerObject : MonoBehaviour {
 	void OnCollisionEnter(Collision coll){
 		if (Utils.gameRun) {
 			// Landing resets the jump count only for a living runner without wings.
-			if (statePlayer != 3 && !PlayerControl.instance.isWings) {
+			if (statePlayer != (int)Constraints.STATE_PLAYER.DIE && !PlayerControl.instance.isWings) {
 				if (coll.collider.tag == "Ground") {
 					Running ();
 					numJump = 0;
@@ -159,7 +159,7 @@ public class PlayerObject : MonoBehaviour {
 	}
 
 	public void JumpToGround(){
-		if (statePlayer == 3) {
+		if (statePlayer == (int)Constraints.STATE_PLAYER.DIE) {
 			return;
 		}
 		statePlayer = (int)Constraints.STATE_PLAYER.JUMP_TO_GROUND;
@@ -181,7 +181,7 @@ public class PlayerObject : MonoBehaviour {
 	/// </summary>
 	IEnumerator watingEndJump(){
 		yield return new WaitForSeconds (0.8f);
-		if (statePlayer != 3) {
+		if (statePlayer != (int)Constraints.STATE_PLAYER.DIE) {
 			statePlayer = (int)Constraints.STATE_PLAYER.JUMP_TO_GROUND;
 		}
 	}
