@@ -50,11 +50,11 @@ public class GamePlayManager : MonoBehaviour
     {
         Utils.gameRun = false;
         Debug.Log("end game");
-        StartCoroutine(watingShowGameObject());
+        StartCoroutine(watingShowGameOver());
     }
 
 
-    IEnumerator watingShowGameObject()
+    IEnumerator watingShowGameOver()
     {
         yield return new WaitForSeconds(2.0f);
         UI_GamePlay.instance.panelGameOver.Show();
