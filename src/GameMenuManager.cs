@@ -52,7 +52,6 @@ public class GameMenuManager : MonoBehaviour
             // the unit already taken from the inventory is not returned.
             if (Physics.Raycast(ray, out hit, Mathf.Infinity, layerGround))
             {
-                GameObject objHit = hit.collider.gameObject;
                 if (foodDrapID != -1)
                 {
                     FoodControl.instance.CreateNewItem(hit.point, foodDrapID);

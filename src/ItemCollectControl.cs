@@ -20,12 +20,11 @@ public class ItemCollectControl : MonoBehaviour
 
     public void CreateNewItemCollect(Vector3 posCreate)
     {
-        ItemCollectObject itemObj;
         for (int i = 0; i < lstPool.Count; i++)
         {
-            itemObj = lstPool[i];
+            ItemCollectObject itemObj = lstPool[i];
             // Takes the first object whose ActionObj is false; with none free, nothing spawns.
-            if (!lstPool[i].ActionObj())
+            if (!itemObj.ActionObj())
             {
                 itemObj.CreateNewItem(posCreate);
                 break;

@@ -49,11 +49,8 @@ public class PanelPause : MonoBehaviour {
 	/// Saves the slider values, then LoadSoundMusic shows the saved values on both sliders.
 	/// </summary>
 	public void SetSoundMusic(){
-		float dataSound = sliderSound.value;
-		float dataMusic = sliderMusic.value;
-
-		DataGame.setF ("DATA_SOUND", dataSound);
-		DataGame.setF ("DATA_MUSIC", dataMusic);
+		DataGame.setF ("DATA_SOUND", sliderSound.value);
+		DataGame.setF ("DATA_MUSIC", sliderMusic.value);
 		LoadSoundMusic ();
 	}
 	private void LoadSoundMusic(){
